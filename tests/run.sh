@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Runs the built Rename_Printer.exe, each case in a new folder with its own printers.txt. The error
+# box needs a display: `make test` runs this under xvfb-run -a.
+exe=$PWD/Rename_Printer.exe
+passed=0
+failed=0
+
+check() {
+    if "${@:2}"; then passed=$((passed + 1)); else echo "FAILED: $1"; failed=$((failed + 1)); fi
+}
+
+# Job 1: only the first printer whose name contains the model becomes the new model; no box shows.
+rename_first() (
+    cd "$(mktemp -d)" && printf 'HP LaserJet\nOKI C831(PS) Office\nOKI C831(PS)\n' > printers.txt &&
+    timeout 60 mono "$exe" &&
+    [ "$(cat printers.txt)" = "$(printf 'HP LaserJet\niColor 600\nOKI C831(PS)')" ]
+)
+check "rename the first matching printer" rename_first
+
+# Job 2: the error box shows; once answered, the program exits 0 and printers.txt is unchanged.
+not_found() (
+    cd "$(mktemp -d)" && printf '%b' "$1" > printers.txt && cp printers.txt before || return 1
+    timeout 60 mono "$exe" & pid=$!
+    timeout 60 xdotool search --sync --onlyvisible --name "^Renaming Sequence$" windowfocus --sync key Return
+    found=$?
+    wait $pid && [ $found = 0 ] && cmp -s printers.txt before
+)
+check "no printer matches (the match is case-sensitive)" not_found 'HP LaserJet\noki c831(ps)\n'
+check "no printer at all" not_found ''
+
+echo "$passed passed, $failed failed"
+[ $failed = 0 ]
