@@ -1,6 +1,7 @@
 // A stand-in for Windows' WMI (System.Management), which these machines lack. It serves the
 // Win32_Printer class from the file printers.txt in the current folder, one printer name a line,
-// in the file's order; RenamePrinter writes the new name into that printer's line of the file.
+// in the file's order; RenamePrinter writes the new name into that printer's line of the file,
+// unless it is in use.
 using System.Collections.Generic;
 using System.IO;
 
@@ -52,22 +53,15 @@ namespace System.Management
             this.name = name;
         }
 
-        public object this[string property]
-        {
-            get
-            {
-                if (property != "Name") throw new NotSupportedException(property);
-                return name;
-            }
-        }
+        public object this[string property] { get { return name; } }
 
         public object InvokeMethod(string methodName, object[] args)
         {
-            if (methodName != "RenamePrinter") throw new NotSupportedException(methodName);
             string[] names = File.ReadAllLines(PrintersFile);
+            if (Array.IndexOf(names, args[0]) >= 0) return 1802u;
             names[line] = (string)args[0];
             File.WriteAllLines(PrintersFile, names);
-            return 0;
+            return 0u;
         }
     }
 }
