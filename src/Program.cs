@@ -54,7 +54,8 @@ namespace Rename_Printer
                     {
                         // Only the first matching printer is renamed; any later matches keep their
                         // names.
-                        Printer.InvokeMethod("RenamePrinter", new object[] { newName });
+                        if ((uint)Printer.InvokeMethod("RenamePrinter", new object[] { newName }) != 0)
+                            MessageBox.Show("Printer Not Renamed", "Renaming Sequence", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }

@@ -1,6 +1,5 @@
 #!/usr/bin/env bash
-# Runs the built Rename_Printer.exe, each case in a new folder with its own printers.txt. The error
-# box needs a display: `make test` runs this under xvfb-run -a.
+# Runs the built Rename_Printer.exe, each case in a new folder with its own printers.txt.
 exe=$PWD/Rename_Printer.exe
 passed=0
 failed=0
@@ -17,16 +16,17 @@ rename_first() (
 )
 check "rename the first matching printer" rename_first
 
-# Job 2: the error box shows; once answered, the program exits 0 and printers.txt is unchanged.
-not_found() (
+# The error box shows; once answered, the program exits 0 and printers.txt is unchanged.
+error_box() (
     cd "$(mktemp -d)" && printf '%b' "$1" > printers.txt && cp printers.txt before || return 1
     timeout 60 mono "$exe" & pid=$!
     timeout 60 xdotool search --sync --onlyvisible --name "^Renaming Sequence$" windowfocus --sync key Return
     found=$?
     wait $pid && [ $found = 0 ] && cmp -s printers.txt before
 )
-check "no printer matches (the match is case-sensitive)" not_found 'HP LaserJet\noki c831(ps)\n'
-check "no printer at all" not_found ''
+check "the new name is in use already" error_box 'iColor 600\nOKI C831(PS)\n'
+check "no printer matches (the match is case-sensitive)" error_box 'HP LaserJet\noki c831(ps)\n'
+check "no printer at all" error_box ''
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
