@@ -16,13 +16,13 @@ namespace Rename_Printer
             // anything after the "]" is ignored.
             int pos2 = Find_this.IndexOf("[") + 1;
             int pos3 = Find_this.IndexOf("]", pos2);            
-            string result = Find_this.Substring(pos2, pos3 - pos2);
+            string printerName = Find_this.Substring(pos2, pos3 - pos2);
            
             int pos2_ = Replace_with.IndexOf("[") + 1;
             int pos3_ = Replace_with.IndexOf("]", pos2_);
-            string result_ = Replace_with.Substring(pos2_, pos3_ - pos2_);
+            string newName = Replace_with.Substring(pos2_, pos3_ - pos2_);
 
-            RenamePrinter(result, result_);
+            RenamePrinter(printerName, newName);
 
             // The exit code is always 0, whether or not a printer was renamed.
             Environment.Exit(0);
